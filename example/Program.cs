@@ -13,7 +13,7 @@ string line;
 while (!Application.quitting && (line = Console.ReadLine ()) != null) {
 	var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 	if (words.Length == 2 && words[0] == "click") {
-		var button = typeof (menu).GetMethod (words[1]);
+		var button = typeof (menu).GetMethod (words[1], Type.EmptyTypes);
 		if (button?.DeclaringType != typeof (menu)) {
 			Console.WriteLine ($"no button {words[1]}: iniciar, play, medium, hard, veryHard, story, pauseQuit, quit");
 			continue;

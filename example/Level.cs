@@ -1,5 +1,6 @@
 // The level as its scene would hold it: the objects, with their scripts and inspector fields, laid out in code.
 // The example and the tests both build it.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -126,6 +127,11 @@ public class Level {
 		for (int i = 0; i < frames && !Application.quitting; i++) {
 			PlayerLoop.Frame ();
 		}
+	}
+
+	// How many copies of a prefab are in play.
+	public static int Live (string prefab) {
+		return PlayerLoop.objects.Count (o => o.name == prefab + "(Clone)");
 	}
 
 	static GameObject Make (string name, float x, float y, float z, float radius = 0, string tag = "Untagged", bool prefab = false) {

@@ -56,13 +56,9 @@ static string Report (Level level) {
 		+ $"slug {State (level.slug, false, false, level.slug.GetComponent<lesma> ().cacando)}, squid2 {(level.squid2 ? "there" : "gone")}\n"
 		+ $"compass scale {level.compass.transform.localScale.x} angle {level.compass.transform.localEulerAngles.x:F0}, map pointer {level.pointer.transform.position}, submarine y {level.submarine.transform.position.y:F1}\n"
 		+ $"movimento transition {level.walker.GetComponent<Animator> ().GetInteger ("transition")} arma {level.walker.GetComponent<movimento> ().arma} at {level.walker.transform.position}, moveCinco at {level.walker5.transform.position}\n"
-		+ $"live: darts {Live ("dardo")}, bubbles {Live ("bolha")}, lixo {Live ("lixo")}, bolts {Live ("choque")}, sounds {Live ("som")}";
+		+ $"live: darts {Level.Live ("dardo")}, bubbles {Level.Live ("bolha")}, lixo {Level.Live ("lixo")}, bolts {Level.Live ("choque")}, sounds {Level.Live ("som")}";
 }
 
 static string State (GameObject gameObject, bool dead, bool fleeing, bool hunting) {
 	return !gameObject ? "gone" : dead ? "dead" : fleeing ? "fleeing" : hunting ? "hunting" : "waiting";
-}
-
-static int Live (string prefab) {
-	return PlayerLoop.objects.Count (o => o.name == prefab + "(Clone)");
 }

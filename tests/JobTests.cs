@@ -16,7 +16,6 @@ public class JobTests {
 	}
 
 	bool Shows (string panel) => level.panels.Single (p => p.name == panel).activeSelf;
-	static int Live (string prefab) => PlayerLoop.objects.Count (o => o.name == prefab + "(Clone)");
 	static GameObject Clone (string prefab) => PlayerLoop.objects.First (o => o.name == prefab + "(Clone)");
 
 	void RunUntil (Func<bool> done) {
@@ -87,7 +86,7 @@ public class JobTests {
 	public void ShockDrainsTheBatteryAndTheTentacleCrushesTheDiver () {
 		level.Run (10, KeyCode.G);
 		Assert.Equal (99.9f, level.bateria.value, 3);
-		Assert.Equal (10, Live ("som"));
+		Assert.Equal (10, Level.Live ("som"));
 		Diver = level.squid.transform.position;
 		level.Run (400);
 		Assert.Equal (100, level.pressao.value);
@@ -124,25 +123,25 @@ public class JobTests {
 	[Fact]
 	public void DartGunFiresOnceIn07Seconds () {
 		level.Run (10, KeyCode.F);
-		Assert.Equal ((1, 1, "Darts:31"), (Live ("dardo"), Live ("som"), level.dardos.text));
+		Assert.Equal ((1, 1, "Darts:31"), (Level.Live ("dardo"), Level.Live ("som"), level.dardos.text));
 	}
 
 	[Fact]
 	public void DartsRunOutAt0 () {
 		PlayerLoop.step = 0.8f;
 		level.Run (40, KeyCode.F);
-		Assert.Equal ((32, "Darts:0"), (Live ("dardo"), level.dardos.text));
+		Assert.Equal ((32, "Darts:0"), (Level.Live ("dardo"), level.dardos.text));
 	}
 
 	[Fact]
 	public void LaunchersReleaseBubblesAndTrash () {
-		int bubbles = Live ("bolha");
+		int bubbles = Level.Live ("bolha");
 		level.Run (1);
-		Assert.Equal (bubbles + 6, Live ("bolha"));
+		Assert.Equal (bubbles + 6, Level.Live ("bolha"));
 		level.Run (1, KeyCode.F);
-		Assert.Equal ((bubbles + 6 + 13, 1), (Live ("bolha"), Live ("lixo")));
+		Assert.Equal ((bubbles + 6 + 13, 1), (Level.Live ("bolha"), Level.Live ("lixo")));
 		level.Run (1, KeyCode.F);
-		Assert.Equal ((bubbles + 6 + 13 + 12, 2), (Live ("bolha"), Live ("lixo")));
+		Assert.Equal ((bubbles + 6 + 13 + 12, 2), (Level.Live ("bolha"), Level.Live ("lixo")));
 	}
 
 	[Fact]
@@ -151,20 +150,20 @@ public class JobTests {
 		level.Run (15);
 		Assert.Equal (90, Clone ("choque").transform.position.z, 3);
 		level.Run (1);
-		Assert.Equal (0, Live ("choque"));
+		Assert.Equal (0, Level.Live ("choque"));
 	}
 
 	[Fact]
 	public void DartsAndSoundsExpire () {
 		level.Run (1, KeyCode.F);
 		level.Run (50);
-		Assert.Equal (1, Live ("som"));
+		Assert.Equal (1, Level.Live ("som"));
 		level.Run (1);
-		Assert.Equal (0, Live ("som"));
+		Assert.Equal (0, Level.Live ("som"));
 		level.Run (29);
 		Assert.Equal (320, Clone ("dardo").transform.position.z, 3);
 		level.Run (1);
-		Assert.Equal (0, Live ("dardo"));
+		Assert.Equal (0, Level.Live ("dardo"));
 	}
 
 	[Fact]
@@ -249,7 +248,7 @@ public class JobTests {
 		level.Run (20, KeyCode.W);
 		Assert.True (Vector3.Distance (level.squid.transform.position, Diver) < 1);
 		Assert.Equal (Vector3.zero, level.diver.transform.eulerAngles);
-		Assert.Equal (1, Live ("som"));
+		Assert.Equal (1, Level.Live ("som"));
 		level.Run (1, KeyCode.G);
 		level.Run (10, KeyCode.W);
 		Assert.True (Vector3.Distance (rastreador.rast, Diver) > 5);

@@ -202,6 +202,11 @@ public class JobTests {
 		level.Run (10);
 		Assert.True (shark.cacando);
 		Assert.Equal (Diver, agent.destination);
+		// A shark that was shocked before is killed: it still plays its death for 3.6 s.
+		level.Run (1, KeyCode.F);
+		RunUntil (() => shark.morto);
+		level.Run (150);
+		Assert.True (level.shark);
 	}
 
 	[Fact]
@@ -215,6 +220,9 @@ public class JobTests {
 		Diver = level.squid.transform.position + new Vector3 (0, -100, 0);
 		level.Run (100);
 		Assert.Equal (0, agent.baseOffset);
+		Diver = level.squid.transform.position + new Vector3 (100, 0, -100);
+		level.Run (2);
+		Assert.False (level.squid.GetComponent<Animator> ().GetBool ("ataque"));
 		Diver = level.squid.transform.position + new Vector3 (0, 0, -30);
 		level.Run (1, KeyCode.F);
 		Assert.True (level.squid.GetComponent<Animator> ().GetBool ("ataque"));
@@ -283,7 +291,7 @@ public class JobTests {
 	[Fact]
 	public void WalkersWalkFallAndTurn () {
 		level.walker.transform.position = new Vector3 (500, 1, 0);
-		level.Run (10);
+		level.Run (20);
 		Assert.Equal (0, level.walker.transform.position.y);
 		level.Run (50, KeyCode.W);
 		Assert.Equal (5, level.walker.transform.position.z, 3);
@@ -291,6 +299,16 @@ public class JobTests {
 		Input.axes["Horizontal"] = Input.axes["Mouse X"] = 1;
 		level.Run (50);
 		Assert.Equal ((90, 90), ((int)MathF.Round (level.walker.transform.eulerAngles.y), (int)MathF.Round (level.walker5.transform.eulerAngles.y)));
+		// Off a ledge after standing: a gentle start of the fall; walking off it: straight on along the heading.
+		Input.axes["Horizontal"] = Input.axes["Mouse X"] = 0;
+		var walkers = new[] { level.walker.transform, level.walker5.transform };
+		Array.ForEach (walkers, w => w.position += new Vector3 (0, 10, 0));
+		level.Run (1);
+		Assert.All (walkers, w => Assert.True (w.position.y > 9.9f));
+		level.Run (60);
+		Array.ForEach (walkers, w => w.position += new Vector3 (0, 10, 0));
+		level.Run (2, KeyCode.W);
+		Assert.All (walkers, w => Assert.Equal (5, w.position.z, 2));
 	}
 
 	[Fact]

@@ -31,6 +31,7 @@ public class moveCinco : MonoBehaviour {
 	void Move(){
 		
 		if (controller.isGrounded) {		
+			moveDirection.y = 0;
 
 			if (Input.GetKey (KeyCode.W)) {
 				moveDirection = Vector3.forward * speed;
@@ -46,8 +47,8 @@ public class moveCinco : MonoBehaviour {
 		transform.eulerAngles = new Vector3 (transform.rotation.eulerAngles.x, rot, transform.rotation.eulerAngles.z);
 		
 		Debug.Log(moveDirection);
-		moveDirection = transform.TransformDirection (moveDirection);
-		controller.Move (moveDirection * Time.deltaTime);
+		Vector3 direcaoMundo = transform.TransformDirection (moveDirection);
+		controller.Move (direcaoMundo * Time.deltaTime);
 		moveDirection.y -= gravity * Time.deltaTime;
 		
 		

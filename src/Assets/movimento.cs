@@ -59,6 +59,7 @@ public class movimento : MonoBehaviour {
 			
 
 			if (controller.isGrounded) {
+				moveDirection.y = 0;
 
 				if (Input.GetKey (KeyCode.W)) {
 						moveDirection = Vector3.forward * speed * direacao;
@@ -85,8 +86,8 @@ public class movimento : MonoBehaviour {
 			
 		
 		moveDirection.y -= gravity * Time.deltaTime;
-		moveDirection = transform.TransformDirection (moveDirection);
-		controller.Move (moveDirection * Time.deltaTime);
+		Vector3 direcaoMundo = transform.TransformDirection (moveDirection);
+		controller.Move (direcaoMundo * Time.deltaTime);
 
 		if(Input.GetKey (KeyCode.F)){
 			anim.SetInteger("transition", 8);

@@ -63,7 +63,7 @@ public class novaLula : MonoBehaviour {
 				Debug.Log("ligou a dois");
 			}
 				}
-		distanciaAtaque = ((rastreador.rast.x - rastreadorPersonagem.rastPersonagem.x) + (rastreador.rast.z - rastreadorPersonagem.rastPersonagem.z));
+		distanciaAtaque = (Mathf.Abs(rastreador.rast.x - rastreadorPersonagem.rastPersonagem.x) + Mathf.Abs(rastreador.rast.z - rastreadorPersonagem.rastPersonagem.z));
 		
 		if(distanciaAtaque<1){
 			distanciaAtaque *= -1;

@@ -32,6 +32,7 @@ public class tubarao : MonoBehaviour {
 			if(relogio > 9.6f){
 				cacando = true;
 				levouChoque = false;
+				relogio = 0;
 				motor.ResetPath();
 				motor.SetDestination(Player.position);
 			}

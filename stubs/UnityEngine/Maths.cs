@@ -1,4 +1,4 @@
-// A plain stand-in for Unity 5 (not Unity itself): Vector3 and Quaternion in Unity's axes, y up and z forward.
+// A plain stand-in for Unity 5 (not Unity itself): Vector3 and Quaternion in Unity's axes, y up and z forward, and Mathf.
 using System;
 
 namespace UnityEngine {
@@ -61,5 +61,9 @@ namespace UnityEngine {
 			v = new Vector3 (v.x, v.y * cx - v.z * sx, v.y * sx + v.z * cx);
 			return new Vector3 (v.x * cy + v.z * sy, v.y, v.z * cy - v.x * sy);
 		}
+	}
+
+	public static class Mathf {
+		public static float Abs (float f) => Math.Abs (f);
 	}
 }

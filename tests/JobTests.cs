@@ -1,4 +1,4 @@
-// One test for each job of ../shared/JOBS.md, then the rules the jobs rest on; each builds the example's level afresh.
+// One test for each job of the game, then the rules the jobs rest on; each builds the example's level afresh.
 using System;
 using System.Linq;
 using UnityEngine;

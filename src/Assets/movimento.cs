@@ -7,7 +7,7 @@ public class movimento : MonoBehaviour {
 	public float limiteXDois;
 	public float limiteZUm;
 	public float limiteZDois;
-	float direacao;
+	float direcao;
 	 
 	private CharacterController controller;
 
@@ -55,14 +55,14 @@ public class movimento : MonoBehaviour {
 				animacaoParado = 6;
 			}
 
-			direacao = 1;
+			direcao = 1;
 			
 
 			if (controller.isGrounded) {
 				moveDirection.y = 0;
 
 				if (Input.GetKey (KeyCode.W)) {
-						moveDirection = Vector3.forward * speed * direacao;
+						moveDirection = Vector3.forward * speed * direcao;
 					anim.SetInteger("transition", animacaoAndando);
 				}else{
 					anim.SetInteger("transition", animacaoParado);

@@ -47,8 +47,7 @@ public class moveCinco : MonoBehaviour {
 		transform.eulerAngles = new Vector3 (transform.rotation.eulerAngles.x, rot, transform.rotation.eulerAngles.z);
 		
 		Debug.Log(moveDirection);
-		Vector3 direcaoMundo = transform.TransformDirection (moveDirection);
-		controller.Move (direcaoMundo * Time.deltaTime);
+		controller.Move (transform.TransformDirection (moveDirection) * Time.deltaTime);
 		moveDirection.y -= gravity * Time.deltaTime;
 		
 		

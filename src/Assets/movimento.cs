@@ -86,8 +86,7 @@ public class movimento : MonoBehaviour {
 			
 		
 		moveDirection.y -= gravity * Time.deltaTime;
-		Vector3 direcaoMundo = transform.TransformDirection (moveDirection);
-		controller.Move (direcaoMundo * Time.deltaTime);
+		controller.Move (transform.TransformDirection (moveDirection) * Time.deltaTime);
 
 		if(Input.GetKey (KeyCode.F)){
 			anim.SetInteger("transition", 8);

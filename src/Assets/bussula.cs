@@ -9,7 +9,7 @@ public class bussula : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		transform.localEulerAngles = new Vector3 (75.20328f, 270 ,270);
-		transform.localScale = new Vector3 (0,0,0);
+		transform.localScale = Vector3.zero;
 	}
 	
 	// Update is called once per frame
@@ -18,10 +18,10 @@ public class bussula : MonoBehaviour {
 		rot = rastreadorGiro.achaRotacao.y;
 		transform.localEulerAngles = new Vector3 (rot, 270 ,270);;
 		if (Input.GetKey (KeyCode.V)) {
-			transform.localScale = new Vector3 (0, 0, 0);
+			transform.localScale = Vector3.zero;
 		}
 		if (Input.GetKey (KeyCode.B)) {
-			transform.localScale = new Vector3 (1, 1, 1);
+			transform.localScale = Vector3.one;
 		}
 	}
 }

@@ -91,7 +91,7 @@ public class novoMovimento : MonoBehaviour {
 
 		posicao = Vector3.forward * velociade;
 		posicao = transform.TransformDirection (posicao);
-		limiteVelocidade = new Vector3(0,0,0);
+		limiteVelocidade = Vector3.zero;
 
 		if (frente) { 
 			rb.velocity = posicao;
@@ -107,7 +107,7 @@ public class novoMovimento : MonoBehaviour {
 		}
 
 		if (Input.GetKeyUp (KeyCode.W)) {
-			rb.velocity = posicao*0; 
+			rb.velocity = Vector3.zero; 
 			frente = false;
 		}
 
@@ -136,7 +136,7 @@ public class novoMovimento : MonoBehaviour {
 			posicao = transform.TransformDirection (posicao);
 			rb.velocity = posicao;
 
-			rb.velocity = posicao*0;
+			rb.velocity = Vector3.zero;
 
 		}
 

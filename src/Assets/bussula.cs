@@ -16,7 +16,7 @@ public class bussula : MonoBehaviour {
 	void Update () {
 
 		rot = rastreadorGiro.achaRotacao.y;
-		transform.localEulerAngles = new Vector3 (rot, 270 ,270);;
+		transform.localEulerAngles = new Vector3 (rot, 270 ,270);
 		if (Input.GetKey (KeyCode.V)) {
 			transform.localScale = Vector3.zero;
 		}

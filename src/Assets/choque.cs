@@ -8,7 +8,7 @@ public class choque : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		timeDestroy = (15.5f) * Time.deltaTime;
+		timeDestroy = 15.5f * Time.deltaTime;
 		Destroy (gameObject, timeDestroy);
 	}
 	

@@ -49,7 +49,7 @@ public class novaLula : MonoBehaviour {
 			relogio +=  1 * Time.deltaTime;
 
 
-			transform.localPosition = new Vector3(transform.position.x,transform.position.y, transform.position.z +( (120+25) * Time.deltaTime)) ;
+			transform.localPosition = new Vector3(transform.position.x,transform.position.y, transform.position.z + (120+25) * Time.deltaTime) ;
 			
 
 
@@ -63,7 +63,7 @@ public class novaLula : MonoBehaviour {
 				Debug.Log("ligou a dois");
 			}
 				}
-		distanciaAtaque = (Mathf.Abs(rastreador.rast.x - rastreadorPersonagem.rastPersonagem.x) + Mathf.Abs(rastreador.rast.z - rastreadorPersonagem.rastPersonagem.z));
+		distanciaAtaque = Mathf.Abs(rastreador.rast.x - rastreadorPersonagem.rastPersonagem.x) + Mathf.Abs(rastreador.rast.z - rastreadorPersonagem.rastPersonagem.z);
 		
 		if(distanciaAtaque<1){
 			distanciaAtaque *= -1;

@@ -10,7 +10,7 @@ public class somDestroi : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		timeDestroy = (tempodoTD) * Time.deltaTime;
+		timeDestroy = tempodoTD * Time.deltaTime;
 		Destroy (gameObject, timeDestroy);
 	}
 	

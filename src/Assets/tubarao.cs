@@ -49,7 +49,7 @@ public class tubarao : MonoBehaviour {
 			
 			
 			motor.ResetPath();
-			transform.localPosition = new Vector3(transform.position.x,transform.position.y, transform.position.z +( (120+25) * Time.deltaTime)) ;
+			transform.localPosition = new Vector3(transform.position.x,transform.position.y, transform.position.z + (120+25) * Time.deltaTime) ;
 			
 			
 			
@@ -94,7 +94,7 @@ public class tubarao : MonoBehaviour {
 		if (other.name == "choque(Clone)") {
 			levouChoque = true;
 			Debug.Log(levouChoque);
-			transform.localPosition = new Vector3(transform.position.x,transform.position.y, transform.position.z + (2) ) ;
+			transform.localPosition = new Vector3(transform.position.x,transform.position.y, transform.position.z + 2) ;
 		}
 	}
 }

@@ -22,7 +22,7 @@ public class grudaPersonagem : MonoBehaviour {
 		}
 
 		if (teletranporte == 1) {
-			transform.position = new Vector3(rastreador.rast.x,rastreador.rast.y,rastreador.rast.z);
+			transform.position = rastreador.rast;
 			transform.eulerAngles = Vector3.zero;
 			if(relogio > 9.6f){
 				Instantiate (som, transform.position, transform.rotation);
